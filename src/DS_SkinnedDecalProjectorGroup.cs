@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty project subclass; all behaviour comes from the decal system base.
+/// </summary>
+public class DS_SkinnedDecalProjectorGroup : Edelweiss.DecalSystem.SkinnedDecalProjectorGroup
+{
+}
