@@ -51,8 +51,8 @@ public class Achivment: Singleton<Achivment>
 		            "              <string name=\"100000\">ACHIEVEMENT_KEY_CASH_100000</string>\r\n" +
 		            "              <string name=\"500000\">ACHIEVEMENT_KEY_CASH_500000</string>\r\n" +
 		            "              <string name=\"UP TO 100\">ACHIEVEMENT_KEY_UP_TO_100</string>\r\n" +
-		            "              <string name=\"UP TO 125\">ACHIEVEMENT_KEY_UP_TO_125</string>\r\n" +
-		            "              <string name=\"UP TO 150\">ACHIEVEMENT_KEY_UP_TO_150</string>\r\n" +
+		            "              <string name=\"UP TO 200\">ACHIEVEMENT_KEY_UP_TO_125</string>\r\n" +
+		            "              <string name=\"UP TO 250\">ACHIEVEMENT_KEY_UP_TO_150</string>\r\n" +
 		            "       "+     
 		            "</resources>");
 		

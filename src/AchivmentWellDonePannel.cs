@@ -27,6 +27,8 @@ public class AchivmentWellDonePannel : MonoBehaviour {
 
 	public void unlock_level_achivement(string evento, string element, bool state)
 	{
+		if(evento == AchivmentList.LEVEL_COMPLETED)
+			achivment_level_all_done.SetActive(state);
 	}
 	
 	// Update is called once per frame

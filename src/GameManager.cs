@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour {
 		
 		if(!_raceManager.IsRaceFinished )
 		{
-			totalTime.text = "Time: " + TimeFormat.FormatTime(_raceManager.TimeTotal, showDecimals: true, decimalTimeCutoff: 2).ToString ();
+			totalTime.text = "Time: " + TimeFormat.FormatTime(_raceManager.TimeTotal, ShowFraction: true, FractionDecimals: 2).ToString ();
 			laps.text ="Lap:  " +  _raceManager.RaceActiveLap.ToString()+"/"+_raceManager.RaceLaps.ToString();
 			position.text ="Pos:  " + position_racer+"/"+racerList.Count.ToString();
 		}
@@ -252,7 +252,7 @@ public class GameManager : MonoBehaviour {
 				GameObject prefb = (GameObject)MonoBehaviour.Instantiate (racer_item, Vector3.zero, transform.rotation);
 
 				if (racer.IsPlayer) {
-					prefb.GetComponent<Text> ().text = racer.RacerName + " " + TimeFormat.FormatTime (_raceManager.TimeTotal, showDecimals: true, decimalTimeCutoff: 2).ToString ();
+					prefb.GetComponent<Text> ().text = racer.RacerName + " " + TimeFormat.FormatTime (_raceManager.TimeTotal, ShowFraction: true, FractionDecimals: 2).ToString ();
 					levelScore_time = _raceManager.TimeTotal;
 					
 					if (Idnet.User.LoggedIn ()) {
@@ -289,7 +289,7 @@ public class GameManager : MonoBehaviour {
 	}
 	private void save_value(string name)
 	{
-		Idnet.I.Post<int>(name, Singleton<ScoreManager>.Instance.score.totalGold);
+		Idnet.I.Post<int>(name, (int)levelScore_time);
 	}
 
 	

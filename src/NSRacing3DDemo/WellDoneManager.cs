@@ -16,7 +16,7 @@ public class WellDoneManager : MonoBehaviour {
      public Text totalscore;
 
      /// <summary>
-     /// Slot 0 is never used. Slots 1 to 9 mark which level totals came back from the server.
+     /// Slots 0 to 9 mark which of the ten race totals came back from the server.
      /// </summary>
      bool[] total = new bool[10];
     // Use this for initialization
@@ -39,11 +39,11 @@ public class WellDoneManager : MonoBehaviour {
 
         notice.text = nick + "\nGreat Job!!";
 
-        // Nine requests, keys Level_1atotal to Level_9atotal. Each reply adds its value and
-        // refreshes the text, in whatever order replies arrive.
-        for (int i = 1; i < 10; i++)
+        // Ten requests, keys Level_1atotal, Level_1btotal ... Level_5btotal. Each reply adds its value
+        // and refreshes the text, in whatever order replies arrive.
+        for (int i = 0; i < 10; i++)
         {
-         calculate_final_time("Level_"+i+"atotal",i);
+         calculate_final_time("Level_"+(i/2+1)+(i%2==0?"a":"b")+"total",i);
 
         }
 
@@ -113,17 +113,18 @@ public class WellDoneManager : MonoBehaviour {
 
     void runAchivment()
     {
+        AchivmentWellDonePannel.achivment.Push(new Item(AchivmentList.LEVEL_COMPLETED, AchivmentList.LEVEL_COMPLETED));
 
     }
 
 	
 		public void submit_score(){
 
-        // Submits only when all nine totals arrived. A failed reply, or pressing before replies
+        // Submits only when all ten totals arrived. A failed reply, or pressing before replies
         // come in, skips the submit silently.
         bool allTrue = true;
 
-        for (int i = 1; i < 10; i++ )
+        for (int i = 0; i < 10; i++ )
         {
             
             if (!total[i])
