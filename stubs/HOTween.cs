@@ -12,7 +12,6 @@ namespace Holoville.HOTween
 		class Tween
 		{
 			public object target;
-			public PropertyInfo property;
 			public FieldInfo field;
 			public Vector3 from, to;
 			public float duration, elapsed;
@@ -25,8 +24,8 @@ namespace Holoville.HOTween
 		public static void To(object target, float duration, string property, object endValue)
 		{
 			tweens.RemoveAll(t => t.target == target);
-			Tween tween = new Tween { target = target, property = target.GetType().GetProperty(property), field = target.GetType().GetField(property), to = (Vector3)endValue, duration = duration };
-			tween.from = (Vector3)(tween.property != null ? tween.property.GetValue(target) : tween.field.GetValue(target));
+			Tween tween = new Tween { target = target, field = target.GetType().GetField(property), to = (Vector3)endValue, duration = duration };
+			tween.from = (Vector3)tween.field.GetValue(target);
 			tweens.Add(tween);
 		}
 
@@ -38,9 +37,7 @@ namespace Holoville.HOTween
 			{
 				t.elapsed += Time.deltaTime;
 				float k = t.elapsed >= t.duration ? 1f : t.elapsed / t.duration;
-				object value = t.from + (t.to - t.from) * k;
-				if (t.property != null) t.property.SetValue(t.target, value);
-				else t.field.SetValue(t.target, value);
+				t.field.SetValue(t.target, t.from + (t.to - t.from) * k);
 				if (k >= 1f) tweens.Remove(t);
 			}
 		}
