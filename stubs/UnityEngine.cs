@@ -27,7 +27,7 @@ namespace UnityEngine
 	{
 		public static float frameTime = 1f / 30;
 		internal static Action frame;
-		internal static List<KeyValuePair<float, KeyValuePair<Component, string>>> invokes = new List<KeyValuePair<float, KeyValuePair<Component, string>>>();
+		internal static List<(float at, Component target, string method)> invokes = new List<(float at, Component target, string method)>();
 		internal static string pending;
 		internal static AsyncOperation loading;
 		internal static bool building;
@@ -46,10 +46,10 @@ namespace UnityEngine
 				if (!c.started && c.on) { c.started = true; Send(c, "Start"); }
 			foreach (Component c in Live())
 				if (c.started && c.on) Send(c, "Update");
-			foreach (var call in invokes.Where(i => i.Key <= Time.time).ToList())
+			foreach (var call in invokes.Where(i => i.at <= Time.time).ToList())
 			{
 				invokes.Remove(call);
-				if (call.Value.Key) Send(call.Value.Key, call.Value.Value);
+				if (call.target) Send(call.target, call.method);
 			}
 			if (frame != null) frame();
 			foreach (Camera cam in Live().OfType<Camera>().ToList())
@@ -293,7 +293,7 @@ namespace UnityEngine
 		/// <summary>Calls the method after that many seconds of scaled game time.</summary>
 		public void Invoke(string methodName, float time)
 		{
-			Engine.invokes.Add(new KeyValuePair<float, KeyValuePair<Component, string>>(Time.time + time, new KeyValuePair<Component, string>(this, methodName)));
+			Engine.invokes.Add((Time.time + time, this, methodName));
 		}
 	}
 
