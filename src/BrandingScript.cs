@@ -48,9 +48,10 @@ public class BrandingScript : MonoBehaviour
             return;
         }
 
-        // Throws when absoluteURL is not an absolute URI.
-        System.Uri uri = new System.Uri(Application.absoluteURL);
-        SetPageAddress(uri.Host);
+        // An address that is not an absolute URI (empty outside a browser) sets no DomainName.
+        System.Uri uri;
+        if (System.Uri.TryCreate(Application.absoluteURL, System.UriKind.Absolute, out uri))
+            SetPageAddress(uri.Host);
     }
 
     public void SetPageAddress(string address)

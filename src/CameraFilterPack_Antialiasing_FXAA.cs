@@ -32,7 +32,7 @@ public class CameraFilterPack_Antialiasing_FXAA : MonoBehaviour {
 	{
 		// Replaces any shader assigned in the inspector. If Find returns null, OnRenderImage
 		// copies frames unchanged.
-		SCShader = Shader.Find("CameraFilterPack/Antialiasing_FXAAFXAA");
+		SCShader = Shader.Find("CameraFilterPack/Antialiasing_FXAA");
 		if(!SystemInfo.supportsImageEffects)
 		{
 			enabled = false;

@@ -106,8 +106,8 @@ public class CarManager : MonoBehaviour {
 		c.car = car_4;
 		if (Idnet.User.LoggedIn()) {
 			piloat_name.text = Idnet.User.Current.Nickname;
-			// The panels and buttons are only refreshed inside this callback, so for signed-in
-			// players the price colour waits until totalGold has loaded.
+			// The panels and buttons are refreshed inside this callback and each car's reply, so for
+			// signed-in players the price colour waits until totalGold has loaded.
 			Idnet.I.Get<int>(GameSettings.GAME_BUNDLE+"totalGold",(key,getException)=>{
 				if (getException != null) {
 					Debug.LogError("Get failed for '" + key.Value + "'");
@@ -167,7 +167,7 @@ public class CarManager : MonoBehaviour {
 
 	public void next()
 	{
-		if (car_list.First!=null) {	
+		if (node!=null) {	
 			// Input is ignored while the camera is still moving, so a second press cannot skip a
 			// car mid-tween.
 			if(!HOTween.IsTweening(gameCamera.transform))
@@ -192,7 +192,7 @@ public class CarManager : MonoBehaviour {
 
 	public void perv()
 	{
-		if (car_list.First!=null) {
+		if (node!=null) {
 			if(!HOTween.IsTweening(gameCamera.transform))
 			{
 				// Wraps around backwards: before the first car comes the last.
@@ -331,7 +331,7 @@ public class CarManager : MonoBehaviour {
 			} else {
 				_c.purchased = true;
 			}
-			
+			current_status(node);
 			return;
 		});
 	}

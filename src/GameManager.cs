@@ -124,7 +124,7 @@ public class GameManager : MonoBehaviour {
 		if( _player == null )
 		{
 			_player = GameObject.FindGameObjectWithTag("Player");
-			_player_rigidbody = _player.GetComponent<Rigidbody>();
+			if (_player != null) _player_rigidbody = _player.GetComponent<Rigidbody>();
 			
 		}
 

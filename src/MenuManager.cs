@@ -32,10 +32,9 @@ public class MenuManager : MonoBehaviour {
 				Debug.LogError("Auto login failed.");
 				Debug.LogException(autoLoginException);
 			}
-		});
 		
-		// Gold is read from the server only for a signed-in user; otherwise totalGold keeps
-		// whatever value it already holds.
+		// Once auto login has answered, gold is read from the server only for a signed-in user;
+		// otherwise totalGold keeps whatever value it already holds.
 		if(User.LoggedIn()){			
 			Idnet.I.Get<int>(GameSettings.GAME_BUNDLE+"totalGold", (keyValuePair, getException) => {
 				if (getException != null) {
@@ -50,7 +49,7 @@ public class MenuManager : MonoBehaviour {
 				}
 			});
 		}	
-		
+		});
 	}
 	
 	// Update is called once per frame

@@ -21,8 +21,8 @@ public class OptionsPannel : MonoBehaviour {
     static bool _music_status = false;
     static bool _sound_status = false;
 
-    float musicValueAux = 0.0F;
-    float soundValueAux = 0.0F;
+    static float musicValueAux = 0.0F;
+    static float soundValueAux = 0.0F;
 
     bool valueChanged = false;
 

@@ -89,13 +89,13 @@ public class UserManager : MonoBehaviour
 
     public void logg_in_iddotnet() {
 
-        // On failure the error is dropped and the UI stays as it was.
+        // On failure the error is logged and the UI stays as it was.
         I.LoginRegister(delegate(Exception loginRegisterException)
         {
             if (loginRegisterException != null)
             {
-                
-
+                Debug.LogError("Login or register failed.");
+                Debug.LogException(loginRegisterException);
                 return;
             }
 

@@ -365,7 +365,7 @@ public class JobTests : GameTest
 	{
 		Race(1, "a");
 		CameraFilterPack_AAA_SuperComputer filter = Active<CameraFilterPack_AAA_SuperComputer>();
-		Assert.NotNull(filter.GetComponent<CameraFilterPack_Antialiasing_FXAA>().SCShader);
+		Assert.Equal("CameraFilterPack/Antialiasing_FXAA", filter.GetComponent<CameraFilterPack_Antialiasing_FXAA>().SCShader.name);
 		CameraFilterPack_AAA_SuperComputer.ChangeRadius = 0.5f;
 		Play("wait 0.1");
 		Assert.Equal(0.5f, filter.Radius);
