@@ -409,7 +409,7 @@ public class CarSwitcher : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Only car1 is spawned, at this object's position and rotation.
-		GameObject a = (GameObject) Instantiate( car1,transform.position,transform.rotation);
+		Instantiate( car1,transform.position,transform.rotation);
 	}
 	
 	// Update is called once per frame
@@ -633,13 +633,11 @@ public class LevelSeter : MonoBehaviour {
 			else{		
 				Debug.Log("offlie saving data");
 				idnet_loading.SetActive(false);
-				int uu = 0;
 				// GetInt returns 0 for a missing key, so levels with no saved flag are shown as
 				// blocked.
-				uu = PlayerPrefs.GetInt(GameSettings.GAME_BUNDLE+"level"+i.ToString());	
 				
 				
-				if(uu == 1) { 
+				if(PlayerPrefs.GetInt(GameSettings.GAME_BUNDLE+"level"+i.ToString()) == 1) { 
 					
 					levelButtonList[i].SetActive(true);
 					levelButtonBlockedList[i].SetActive(false);
