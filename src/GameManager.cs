@@ -159,12 +159,12 @@ public class GameManager : MonoBehaviour {
 			// Speed in km/h is velocity in m/s times 3.6, so 30 m/s gives 108 km/h. The
 			// achievement labels do not match these speed limits.
 			if ((_player_rigidbody.velocity.magnitude * 3.6f) >= 100) {
-				Singleton<Achivment>.Instance.doNotify("UP TO 100");
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.EVENT_UP_TO_100);
 				if ((_player_rigidbody.velocity.magnitude * 3.6f) >= 125) {
-					Singleton<Achivment>.Instance.doNotify("UP TO 200");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.EVENT_UP_TO_125);
 				}
 				if ((_player_rigidbody.velocity.magnitude * 3.6f) >= 150) {
-					Singleton<Achivment>.Instance.doNotify("UP TO 250");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.EVENT_UP_TO_150);
 				}
 			}
 		}
@@ -238,14 +238,14 @@ public class GameManager : MonoBehaviour {
 
 			// Money milestones are checked after the prize is added, so a win can cross a
 			// milestone in the same frame.
-			if ((Single)Singleton<ScoreManager>.Instance.score.totalGold >= 10000) {
-				Singleton<Achivment>.Instance.doNotify("10000");
+			if (Singleton<ScoreManager>.Instance.score.totalGold >= AchivmentList.GOLD_A_AMOUNT) {
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.GOLD_A_COLLECTED);
 			}
-			if ((Single)Singleton<ScoreManager>.Instance.score.totalGold >= 100000) {
-				Singleton<Achivment>.Instance.doNotify("100000");
+			if (Singleton<ScoreManager>.Instance.score.totalGold >= AchivmentList.GOLD_B_AMOUNT) {
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.GOLD_B_COLLECTED);
 			}
-			if ((Single)Singleton<ScoreManager>.Instance.score.totalGold >= 500000) {
-				Singleton<Achivment>.Instance.doNotify("500000");
+			if (Singleton<ScoreManager>.Instance.score.totalGold >= AchivmentList.GOLD_C_AMOUNT) {
+				Singleton<Achivment>.Instance.doNotify(AchivmentList.GOLD_C_COLLECTED);
 			}
 
 			foreach (Racer_Detail racer in racerList) {
@@ -412,7 +412,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if (GameSettings.state == "a")
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 1 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_1_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level1",1);
@@ -421,7 +421,7 @@ public class GameManager : MonoBehaviour {
 					}
 				}else
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 2 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_2_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level2",1);
@@ -436,7 +436,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if (GameSettings.state == "a")
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 3 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_3_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level3",1);
@@ -445,7 +445,7 @@ public class GameManager : MonoBehaviour {
 					}
 				}else
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 4 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_4_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level4",1);
@@ -458,7 +458,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if (GameSettings.state == "a")
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 5 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_5_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level5",1);
@@ -467,7 +467,7 @@ public class GameManager : MonoBehaviour {
 					}
 				}else
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 6 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_6_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level6",1);
@@ -481,7 +481,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if (GameSettings.state == "a")
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 7 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_7_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level7",1);
@@ -490,7 +490,7 @@ public class GameManager : MonoBehaviour {
 					}
 				}else
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 8 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_8_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level8",1);
@@ -503,7 +503,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if (GameSettings.state == "a")
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 9 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_9_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level9",1);
@@ -512,7 +512,7 @@ public class GameManager : MonoBehaviour {
 					}
 				}else
 				{
-					Singleton<Achivment>.Instance.doNotify("Level 10 Done");
+					Singleton<Achivment>.Instance.doNotify(AchivmentList.LEVEL_10_COMPLETED);
 					if (Idnet.User.LoggedIn())
 					{
 						Idnet.I.Post<int>(GameSettings.GAME_BUNDLE+"level10",1);
