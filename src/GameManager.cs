@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour {
 		
 		if(!_raceManager.IsRaceFinished )
 		{
-			totalTime.text = "Time: " + TimeFormat.FormatTime(_raceManager.TimeTotal, ShowFraction: true, FractionDecimals: 2).ToString ();
+			totalTime.text = "Time: " + TimeFormat.FormatTime(_raceManager.TimeTotal, ShowFraction: true, FractionDecimals: 2);
 			laps.text ="Lap:  " +  _raceManager.RaceActiveLap.ToString()+"/"+_raceManager.RaceLaps.ToString();
 			position.text ="Pos:  " + position_racer+"/"+racerList.Count.ToString();
 		}
@@ -208,7 +208,7 @@ public class GameManager : MonoBehaviour {
 			}
 			
 			
-			String getPosition = "0";
+			string prize = "0";
 			// Int32.Parse needs a number here; if the player was never found, position_racer stays
 			// "-" and the parse throws.
 			save_race_position(Int32.Parse(position_racer));
@@ -219,7 +219,7 @@ public class GameManager : MonoBehaviour {
 			{
 			case "1":
 				Singleton<ScoreManager>.Instance.score.totalGold +=first_position;
-				getPosition = first_position.ToString();
+				prize = first_position.ToString();
 				break;
 
 			}
@@ -233,7 +233,7 @@ public class GameManager : MonoBehaviour {
 			}
 			
 			
-			level_price.text = "Price: " + getPosition.ToString();
+			level_price.text = "Price: " + prize;
 			total_money.text = "Total Money: " + Singleton<ScoreManager>.Instance.score.totalGold.ToString();
 
 			// Money milestones are checked after the prize is added, so a win can cross a
@@ -252,7 +252,7 @@ public class GameManager : MonoBehaviour {
 				GameObject prefb = (GameObject)MonoBehaviour.Instantiate (racer_item, Vector3.zero, transform.rotation);
 
 				if (racer.IsPlayer) {
-					prefb.GetComponent<Text> ().text = racer.RacerName + " " + TimeFormat.FormatTime (_raceManager.TimeTotal, ShowFraction: true, FractionDecimals: 2).ToString ();
+					prefb.GetComponent<Text> ().text = racer.RacerName + " " + TimeFormat.FormatTime (_raceManager.TimeTotal, ShowFraction: true, FractionDecimals: 2);
 					levelScore_time = _raceManager.TimeTotal;
 					
 					if (Idnet.User.LoggedIn ()) {

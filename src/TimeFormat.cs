@@ -48,7 +48,7 @@ public class TimeFormat : MonoBehaviour {
             else
             {
                 // The separator here is a dot: 125 s prints 02.05.
-                Output = System.String.Format("{0:00}.{1:00}", Minutes, Seconds); ;
+                Output = System.String.Format("{0:00}.{1:00}", Minutes, Seconds);
 
             }
 

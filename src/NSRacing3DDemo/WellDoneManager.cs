@@ -78,7 +78,7 @@ public class WellDoneManager : MonoBehaviour {
                      // Values are seconds summed into a float. For example, 62 + 75 = 137 displays
                      // as 02:17.00.
                      Singleton<ScoreManager>.Instance.score.total_time_scoer += keyValuePair.Value;
-                     totalscore.text = "Total Time: " + TimeFormat.FormatTime(Singleton<ScoreManager>.Instance.score.total_time_scoer, true, 2).ToString();
+                     totalscore.text = "Total Time: " + TimeFormat.FormatTime(Singleton<ScoreManager>.Instance.score.total_time_scoer, true, 2);
                      total[_i] = true;
                      Debug.Log("here");
 
@@ -90,7 +90,7 @@ public class WellDoneManager : MonoBehaviour {
          }else{
              Debug.Log("not logged in");
              // Not signed in: the total is still 0 from Start, so this shows 00:00:00.
-             totalscore.text = "Total Time: " + TimeFormat.FormatTime(Singleton<ScoreManager>.Instance.score.total_time_scoer, true, 2).ToString();
+             totalscore.text = "Total Time: " + TimeFormat.FormatTime(Singleton<ScoreManager>.Instance.score.total_time_scoer, true, 2);
 
 
          }
